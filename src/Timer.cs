@@ -1,0 +1,44 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Timer : MonoBehaviour {
+    public float  timer;
+    public Text timeval;
+    public bool size = false;
+    public Vector3 scale;
+    // Use this for initialization
+    void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+        if (timeval != null)
+        {
+            // Adds scale once per request, then clears the flag.
+            if (size)
+            {
+                transform.localScale += scale;
+                size = false;
+            }
+            timer -= Time.deltaTime;
+            // E.g. 125.3 seconds left shows "2:5".
+            float minutes = Mathf.Floor(timer / 60);
+            float seconds = timer % 60;
+
+            if(timer>=0)
+            timeval.text = (minutes + ":" +
+           Mathf.RoundToInt(seconds)).ToString();
+
+            if (timer <= 0)
+                GameObject.FindGameObjectWithTag("s").GetComponent<playerrespwan>().GameOver(false,"time");
+        }
+        else {
+            // Until a Text tagged "t" is found, the countdown does not run.
+            timeval = GameObject.FindGameObjectWithTag("t").GetComponent<Text>();
+        }
+
+
+	}
+}
