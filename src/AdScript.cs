@@ -1,0 +1,6 @@
+public class AdScript : unityads {
+
+    public void showrewarded () {
+        ShowAd();
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MapCanvasController : MonoBehaviour {
+
+    public Transform playerTransform;
+}
