@@ -24,8 +24,8 @@ public class Timer : MonoBehaviour {
             }
             timer -= Time.deltaTime;
             // E.g. 125.3 seconds left shows "2:5".
-            float minutes = Mathf.Floor(timer / 60);
-            float seconds = timer % 60;
+            float minutes = Mathf.RoundToInt(timer) / 60;
+            float seconds = Mathf.RoundToInt(timer) % 60;
 
             if(timer>=0)
             timeval.text = (minutes + ":" +
@@ -33,6 +33,7 @@ public class Timer : MonoBehaviour {
 
             if (timer <= 0)
                 GameObject.FindGameObjectWithTag("s").GetComponent<playerrespwan>().GameOver(false,"time");
+            enabled = timer > 0;
         }
         else {
             // Until a Text tagged "t" is found, the countdown does not run.

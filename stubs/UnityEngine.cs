@@ -19,9 +19,8 @@ public static class Engine
             foreach (var m in objects[i].components.OfType<MonoBehaviour>().ToList())
             {
                 if (!objects[i].activeSelf) break;
-                // null before Start
                 if (m.routines == null) { m.routines = new(); Call(m, "Start"); }
-                Call(m, "Update");
+                if (m.enabled) Call(m, "Update");
                 m.routines.RemoveAll(r => !r.MoveNext());
             }
     }
@@ -61,6 +60,7 @@ public class Component : Object
 public class MonoBehaviour : Component
 {
     internal List<IEnumerator> routines;
+    public bool enabled = true;
     public void StartCoroutine(IEnumerator routine) { if (routine.MoveNext()) routines.Add(routine); }
 }
 
@@ -74,7 +74,7 @@ public class GameObject : Object
     public void SetActive(bool value) => activeSelf = value;
     public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-    public static GameObject FindGameObjectWithTag(string tag) => Engine.objects.FirstOrDefault(o => o.activeSelf && o.tag == tag);
+    public static GameObject FindGameObjectWithTag(string tag) => Engine.objects.FirstOrDefault(o => o.tag == tag);
 }
 
 public class Transform : Component
@@ -113,7 +113,6 @@ public static class Time { public static float timeScale = 1, deltaTime; }
 
 public static class Mathf
 {
-    public static float Floor(float f) => MathF.Floor(f);
     public static int RoundToInt(float f) => (int)MathF.Round(f);
 }
 

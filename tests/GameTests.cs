@@ -32,7 +32,7 @@ public class GameTests
         (timer.scale, timer.size) = (new Vector3(1, 1, 1), true);
         Assert.Equal("clock 4:58 | score 0 | turn (0, 0, 0) | panels pause | ", Play("frame 1", "frame 1", "pause on", "frame 100"));
         Assert.Equal(3, Player.localScale.x);
-        Assert.EndsWith("panels rateus lose | YOU RAN OUT OF TIME.", Play("pause off", "frame 300"));
+        Assert.EndsWith("panels lose | YOU RAN OUT OF TIME.", Play("pause off", "frame 300", "rateus off", "frame 1"));
     }
 
     [Fact]
