@@ -24,12 +24,13 @@ public class Timer : MonoBehaviour {
             }
             timer -= Time.deltaTime;
             // E.g. 125.3 seconds left shows "2:5".
-            float minutes = Mathf.RoundToInt(timer) / 60;
-            float seconds = Mathf.RoundToInt(timer) % 60;
+            int rounded = Mathf.RoundToInt(timer);
+            float minutes = rounded / 60;
+            float seconds = rounded % 60;
 
             if(timer>=0)
             timeval.text = (minutes + ":" +
-           Mathf.RoundToInt(seconds)).ToString();
+           seconds).ToString();
 
             if (timer <= 0)
                 GameObject.FindGameObjectWithTag("s").GetComponent<playerrespwan>().GameOver(false,"time");
