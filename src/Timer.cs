@@ -25,12 +25,12 @@ public class Timer : MonoBehaviour {
             timer -= Time.deltaTime;
             // E.g. 125.3 seconds left shows "2:5".
             int rounded = Mathf.RoundToInt(timer);
-            float minutes = rounded / 60;
-            float seconds = rounded % 60;
+            int minutes = rounded / 60;
+            int seconds = rounded % 60;
 
             if(timer>=0)
-            timeval.text = (minutes + ":" +
-           seconds).ToString();
+            timeval.text = minutes + ":" +
+           seconds;
 
             if (timer <= 0)
                 GameObject.FindGameObjectWithTag("s").GetComponent<playerrespwan>().GameOver(false,"time");
