@@ -29,7 +29,7 @@ public class unityads : MonoBehaviour {
     {
         var options = new ShowOptions
         {
-            resultCallback = AdCallbackhanler
+            resultCallback = AdCallbackHandler
         };
 
         // With no ad ready, the request is simply dropped.
@@ -43,7 +43,7 @@ public class unityads : MonoBehaviour {
         }
     }
 
-    void AdCallbackhanler(ShowResult result)
+    void AdCallbackHandler(ShowResult result)
     {
         // Skipped and failed results are ignored.
         switch (result)
